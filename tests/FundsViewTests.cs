@@ -12,6 +12,7 @@ public class FundsViewTests
     const string strNetNet = "?UserId=U1&GroupId=G1&DealerCode=D1&GroupCode=GC1&Key=K1";
     const string strPhone = "Mozilla/5.0 (iPhone; CPU iPhone OS 17_0 like Mac OS X) Mobile/15E148";
     readonly HttpClient objClient = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+    string strFormQuery;
 
     string Get(string strQuery)
     {
@@ -21,7 +22,7 @@ public class FundsViewTests
     HttpResponseMessage Post(string strQuery, params string[] arrFields)
     {
         List<KeyValuePair<string, string>> lstFields = new List<KeyValuePair<string, string>>();
-        foreach (Match objMatch in Regex.Matches(Get(strQuery), "type=\"hidden\" name=\"(\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+        foreach (Match objMatch in Regex.Matches(Get(strFormQuery ?? strQuery), "type=\"hidden\" name=\"(\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
         {
             lstFields.Add(new KeyValuePair<string, string>(objMatch.Groups[1].Value, objMatch.Groups[2].Value));
         }
@@ -63,7 +64,7 @@ public class FundsViewTests
     [Fact]
     public void WrongOrMissingKeyShowsNoRows()
     {
-        foreach (string strQuery in new string[] { "?UserId=U1&GroupId=G1&Key=K23", "?UserId=U1&GroupId=G1" })
+        foreach (string strQuery in new string[] { "?UserId=U1&GroupId=G1&Key=K23", "?UserId=U1&GroupId=G1", "?Product=TWS&UserId=U1&GroupId=G1&Key=" })
         {
             string strPage = Get(strQuery);
             Assert.Contains("Key passed is incorrect or blank", strPage);
@@ -77,6 +78,11 @@ public class FundsViewTests
         string strPage = Post(strNetNet, "cmbPeriodicity", "2", "btnSubmit", "Submit").Content.ReadAsStringAsync().Result;
         Assert.Contains("<td class=\"fvAdd\">Deposit</td><td>7,777.00</td>", strPage);
         Assert.DoesNotContain("Margin", strPage);
+
+        strFormQuery = strNetNet;
+        strPage = Post("?UserId=U1&GroupId=G1&Key=K23", "cmbPeriodicity", "1", "btnSubmit", "Submit").Content.ReadAsStringAsync().Result;
+        Assert.Contains("Key passed is incorrect or blank", strPage);
+        Assert.DoesNotContain("Deposit", strPage);
     }
 
     [Fact]
@@ -123,6 +129,10 @@ public class FundsViewTests
         string strPage = Get("?Key=K1");
         Assert.Contains("<li><a href=\"/Reports/fundsview.aspx\">Funds View</a></li>", strPage);
         Assert.Contains("<td class=\"fvAdd\">ADD</td><td class=\"fvAdd\">Adhoc Deposit</td><td>200.00</td>\n", strPage);
+
+        strPage = Get("?Product=DIET&UserID=U1&GroupId=G1&Key=K2");
+        Assert.Contains("Key passed is incorrect or blank", strPage);
+        Assert.DoesNotContain("Deposit", strPage);
     }
 
     [Fact]

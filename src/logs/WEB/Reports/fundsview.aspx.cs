@@ -61,7 +61,7 @@ public partial class FundsView : FT.BasePage
                 {
                     GetFundsViewParameters();
 
-                    if (IsMobileRequest || IsTabletRequest)
+                    if ((IsMobileRequest || IsTabletRequest) && nProductCode != 23)
                     {
                         if (objUser == null)
                         {
@@ -72,7 +72,7 @@ public partial class FundsView : FT.BasePage
                     else
                     {
 
-                        if (FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, nProductCode) != strKey)
+                        if (string.IsNullOrEmpty(strKey) || FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, nProductCode) != strKey)
                         {
                             lblMessage.Text = "Key passed is incorrect or blank";
                             return;
@@ -203,7 +203,14 @@ public partial class FundsView : FT.BasePage
             {
                 GetFundsViewParameters();
 
-                
+                if ((IsMobileRequest == false && IsTabletRequest == false) || nProductCode == 23)
+                {
+                    if (string.IsNullOrEmpty(strKey) || FT.iNetNet.CommonMethods.GetSessionId(strUserId, strGroupId, nProductCode) != strKey)
+                    {
+                        lblMessage.Text = "Key passed is incorrect or blank";
+                        return dtblFundsView;
+                    }
+                }
 
                 if (objUser == null)
                 {
