@@ -455,14 +455,14 @@ public partial class FundsView : FT.BasePage
         {
             FTReportGridUC1.ExcelClick = true;
             FTReportGridUC1.BorderWidth = 1;
-            DataTable dtPositionStmt = BindFundsView();
-            FTReportGridUC1.BindReportGrid(dtPositionStmt);
+            DataTable dtblFundsView = BindFundsView();
+            FTReportGridUC1.BindReportGrid(dtblFundsView);
 
             StringWriter strWriter = new StringWriter();
             HtmlTextWriter htmlWriter = new HtmlTextWriter(strWriter);
             FTReportGridUC1.ReportGrid.RenderControl(htmlWriter);
 
-            FTReportGridUC1.ExportReportGrid(strWriter, dtPositionStmt, "FundsView");
+            FTReportGridUC1.ExportReportGrid(strWriter, dtblFundsView, "FundsView");
         }
         catch (Exception ex)
         {
@@ -484,14 +484,14 @@ public partial class FundsView : FT.BasePage
     {
         try
         {
-            DataTable FundsView = BindFundsView();
-            FTReportGridUC1.BindReportGrid(FundsView);
+            DataTable dtblFundsView = BindFundsView();
+            FTReportGridUC1.BindReportGrid(dtblFundsView);
 
             StringWriter strWriter = new StringWriter();
             HtmlTextWriter htmlWriter = new HtmlTextWriter(strWriter);
             FTReportGridUC1.ReportGrid.RenderControl(htmlWriter);
             FTReportGridUC1.EmailSubject = "Funds View";
-            FTReportGridUC1.EmailReportGrid(strWriter, FundsView);
+            FTReportGridUC1.EmailReportGrid(strWriter, dtblFundsView);
         }
         catch (Exception ex)
         {
