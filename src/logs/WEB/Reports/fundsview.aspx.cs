@@ -277,8 +277,7 @@ public partial class FundsView : FT.BasePage
                 e.Row.Cells[0].Text = "";
                 for (int i = 0; i < grdRow.Cells.Count; i++)
                 {
-                    string strHeaderTextLanguage = ResourceManager.GetCultureSpecificNames(grdRow.Cells[i].Text.ToString());
-                    e.Row.Cells[i].Text = strHeaderTextLanguage;
+                    e.Row.Cells[i].Text = ResourceManager.GetCultureSpecificNames(grdRow.Cells[i].Text);
                 }
             }
 
@@ -436,8 +435,7 @@ public partial class FundsView : FT.BasePage
                     for (int i = 0; i < grdRow.Cells.Count; i++)
                     {
                         grdRow = e.Row;
-                        string strCultureSpecificName = ResourceManager.GetCultureSpecificNames(grdRow.Cells[i].Text);
-                        e.Row.Cells[i].Text = strCultureSpecificName;
+                        e.Row.Cells[i].Text = ResourceManager.GetCultureSpecificNames(grdRow.Cells[i].Text);
                     }
                 }
             }
